@@ -44,8 +44,8 @@ namespace Norrabex.Tenant.Tests
                 """--Secrets:acme:mongo={"ConnectionString":"a","Database":"acme"}""",
                 """--Secrets:beta:mongo={"ConnectionString":"b","Database":"beta"}""");
 
-            var acme = await Manager(services, "acme").GetMongoConfig();
-            var beta = await Manager(services, "beta").GetMongoConfig();
+            Models.MongoConfig acme = await Manager(services, "acme").GetMongoConfig();
+            Models.MongoConfig beta = await Manager(services, "beta").GetMongoConfig();
 
             Assert.Equal(("a", "acme"), (acme.ConnectionString, acme.Database));
             Assert.Equal(("b", "beta"), (beta.ConnectionString, beta.Database));
