@@ -29,9 +29,9 @@ namespace Norrabex.Tenant
         public async Task<StorageConfig> GetStorageConfig()
         {
             // Storage settings are read from the "s3" secret of the same tenant.
-            string? mongoConfigStr = await secretProvider.Get(TenantCode ?? "", "s3");
+            string? storageConfigStr = await secretProvider.Get(TenantCode ?? "", "s3");
 
-            StorageConfig? result = jsonSerializer.Deserialize<StorageConfig>(mongoConfigStr);
+            StorageConfig? result = jsonSerializer.Deserialize<StorageConfig>(storageConfigStr);
 
             return result ?? throw new Exception();
         }
